@@ -260,7 +260,6 @@ namespace licence
 		private void buttonDalsi_Click(object sender, EventArgs e)
 		{
 			string text = "Prosím vložte jméno";
-			// An empty name only sets an error; the licence check below still runs.
 			if (this.jmenoUzivatele.Text.Trim().Length != 0)
 			{
 				this.errorProvider.SetError(this.jmenoUzivatele, null);
@@ -271,6 +270,7 @@ namespace licence
 			else
 			{
 				this.errorProvider.SetError(this.jmenoUzivatele, text);
+				return;
 			}
 			text = "Licenční číslo není ve správném formátu";
 			if (Licence.VerificationInputLc(this.LicencniCislo.Text))
