@@ -1,6 +1,5 @@
 namespace licence
 {
-	using Microsoft.Win32;
 	using System;
 	using System.ComponentModel;
 	using System.Drawing;
@@ -259,7 +258,6 @@ namespace licence
 
 		private void buttonDalsi_Click(object sender, EventArgs e)
 		{
-			string text = "Prosím vložte jméno";
 			if (this.jmenoUzivatele.Text.Trim().Length != 0)
 			{
 				this.errorProvider.SetError(this.jmenoUzivatele, null);
@@ -269,10 +267,9 @@ namespace licence
 			}
 			else
 			{
-				this.errorProvider.SetError(this.jmenoUzivatele, text);
+				this.errorProvider.SetError(this.jmenoUzivatele, "Prosím vložte jméno");
 				return;
 			}
-			text = "Licenční číslo není ve správném formátu";
 			if (Licence.VerificationInputLc(this.LicencniCislo.Text))
 			{
 				this.errorProvider.SetError(this.LicencniCislo, null);
@@ -298,7 +295,7 @@ namespace licence
 			}
 			else
 			{
-				this.errorProvider.SetError(this.LicencniCislo, text);
+				this.errorProvider.SetError(this.LicencniCislo, "Licenční číslo není ve správném formátu");
 			}
 		}
 
